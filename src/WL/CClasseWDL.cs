@@ -1,0 +1,179 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Reflection;
+using WL;
+
+namespace WL
+{
+	public partial class CClasseWDL
+	{
+		private int m_pClassInstance;
+
+		private int m_nContext;
+
+		private static CModuleInit gpclModuleInit;
+
+		public CClasseWDL()
+		{
+			m_nContext = 0;
+		}
+
+		/// <summary>
+		/// Turns an allocation failure into the managed OutOfMemoryException.
+		/// </summary>
+		public static void xThrowNoMemory()
+		{
+			throw new OutOfMemoryException();
+		}
+
+		/// <summary>
+		/// Converts the native message to a managed string before throwing, so the exception
+		/// carries readable text.
+		/// </summary>
+		public unsafe static void xThrowError(sbyte* pszError)
+		{
+			string text = null;
+			text = Module1.abs(pszError);
+			throw new Exception(text);
+		}
+
+		/// <summary>
+		/// Raises the runtime's last error text as an Exception.
+		/// </summary>
+		public unsafe static void xThrowVMError()
+		{
+			xThrowError(Module1.alt(Module1.gpclAccesVM));
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public static bool bInitDone()
+		{
+			bool result = default(bool);
+			return result;
+		}
+
+		public static void InitVM(string psVM, string psWDL, int nFlags, int nLanguage)
+		{
+			nInitVM(psVM, psWDL, nFlags, nLanguage, null);
+		}
+
+		/// <summary>
+		/// A non-null psWDP selects nRunWDL. Otherwise nInitWDL is called without it. The InitVM
+		/// overload always passes null.
+		/// </summary>
+		public static int nInitVM(string psVM, string psWDL, int nFlags, int nLanguage, string psWDP)
+		{
+			checked
+			{
+				int result;
+				if (psWDP != null)
+				{
+					result = nRunWDL(psVM, psWDL, nFlags, nLanguage, psWDP);
+				}
+				else
+				{
+					result = nInitWDL(psVM, psWDL, nFlags, nLanguage);
+				}
+				return result;
+			}
+		}
+
+		public unsafe static void TermVM()
+		{
+			Module1.agw(Module1.gpclAccesVM);
+		}
+
+		public unsafe static void PrepareAppel()
+		{
+			Module1.ahe(Module1.gpclAccesVM);
+		}
+
+		public unsafe static void TermineAppel()
+		{
+			Module1.ahe(Module1.gpclAccesVM);
+		}
+
+		public void AlloueInstance(string psClasse)
+		{
+			checked
+			{
+				AlloueInstance(0, psClasse);
+			}
+		}
+
+		public int nGetInstance()
+		{
+			int result = m_pClassInstance;
+			return result;
+		}
+
+		/// <summary>
+		/// A 0 return from the runtime call means failure. The runtime's own message is then
+		/// thrown.
+		/// </summary>
+		public unsafe static void AppelMethodeStatique(int nContext, ulong qwIdObjet, uint dwIdCode, int nOptions)
+		{
+			if (Module1.ahj(Module1.gpclAccesVM, nContext, qwIdObjet, dwIdCode, nOptions) == 0)
+			{
+				xThrowVMError();
+			}
+		}
+
+		/// <summary>
+		/// The same call, made in context 0.
+		/// </summary>
+		public static void AppelMethodeStatique(ulong qwIdObjet, uint dwIdCode, int nOptions)
+		{
+			checked
+			{
+				AppelMethodeStatique(0, qwIdObjet, dwIdCode, nOptions);
+			}
+		}
+
+		public static void GetMembreStatique(string sClasse, string sMembre)
+		{
+			GetMembreStatique(0, sClasse, sMembre);
+		}
+
+		public static void SetMembreStatique(string sClasse, string sMembre)
+		{
+			SetMembreStatique(0, sClasse, sMembre);
+		}
+
+		public static void GetVariableCollection(string sClasse, string sMembre)
+		{
+			GetVariableCollection(0, sClasse, sMembre);
+		}
+
+		public static void SetVariableCollection(string sClasse, string sMembre)
+		{
+			SetVariableCollection(0, sClasse, sMembre);
+		}
+
+		private unsafe static void _GetAssemblyPath(Assembly pCallingAssembly, CTString* clstrPath)
+		{
+			string text = null;
+			text = pCallingAssembly.Location;
+			Module1.abr(clstrPath, text);
+		}
+
+		/// <summary>
+		/// Suppresses finalization, then runs Object.Finalize explicitly through reflection, so the
+		/// cleanup runs once at this call instead of on the finalizer thread.
+		/// </summary>
+		public void __dtor()
+		{
+			GC.SuppressFinalize(this);
+			typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
+		}
+
+		/// <summary>
+		/// Creating CModuleInit here runs gInitModule once per AppDomain, before any CClasseWDL
+		/// member is used.
+		/// </summary>
+		static CClasseWDL()
+		{
+			gpclModuleInit = new CModuleInit();
+		}
+	}
+}
