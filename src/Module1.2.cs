@@ -531,6 +531,12 @@ unsafe internal partial class Module1
         // sees the failure as an exception.
         throw new Exception(message);
     }
+    /// <summary>
+    /// Raises the runtime error number nErreur as a managed exception.
+    /// </summary>
+    public static void abj(int nErreur) {
+        throw new Exception("Erreur " + nErreur);
+    }
     public unsafe static ushort abm(void* pVal, decimal stDecimal, IVMExterne* piVM) {
         // The IDecimal pointer is stored as a 32-bit int in pVal. The return value 13 is the
         // native type code for this result.

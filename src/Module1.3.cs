@@ -10,16 +10,12 @@ internal partial class Module1
 	/// <summary>
 	/// The runtime returns the number of dimensions of its array. 0 means it has no usable shape.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int nGetDimensionCount(CWLCommunArray* p0);
+	public static unsafe partial int nGetDimensionCount(CWLCommunArray* p0);
 
 	/// <summary>
 	/// Points to nGetDimensionCount lengths, one per dimension, read in order.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int* pnGetDimensions(CWLCommunArray* p0);
+	public static unsafe partial int* pnGetDimensions(CWLCommunArray* p0);
 
 	/// <summary>
 	/// Copies a runtime array into a new .NET array with the same rank and lengths. A null element

@@ -773,18 +773,34 @@ unsafe partial class Module1
         return (System.Object)(target);
     }
     /// <summary>
-    /// Always reports failure without loading anything.
+    /// Loads the assembly at that path and adds it, path kept, to the loader's array. Returns 0,
+    /// leaving the array as it was, when the file cannot be loaded.
     /// </summary>
     public static int
     CDotNetLoader_LoadFromPath(
         global::CDotNetLoader* self,
         sbyte* pszFullPath)
     {
-        int result = 0;
+        System.Reflection.Assembly loaded;
+        try
+        {
+            loaded = System.Reflection.Assembly.LoadFrom(abs(pszFullPath));
+        }
+        catch (System.Exception)
+        {
+            return 0;
+        }
+        global::CDotNetAssembly* assembly = (global::CDotNetAssembly*)@new(sizeof(global::CDotNetAssembly));
+        AssemblyRoot_Construct((global::g*)((nint)assembly + 4));
+        AssemblyRoot_Assign((global::g*)((nint)assembly + 4), loaded);
+        cci((global::CTString*)((nint)assembly + 16), pszFullPath);
+        AssemblyArray_Add((global::aj*)((nint)self + 4), &assembly);
+        int result = 1;
         return result;
     }
     /// <summary>
-    /// Always returns null.
+    /// Loads the file of that name from the manager's default directory as LoadFromPath does and
+    /// returns it, or null.
     /// </summary>
     public static global::IDotNetAssembly*
     CDotNetLoader_LoadByName(
@@ -792,6 +808,12 @@ unsafe partial class Module1
         sbyte* pszFileName)
     {
         global::IDotNetAssembly* result = null;
+        nint path = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(System.IO.Path.Combine(abs(aep(gpiManager)), abs(pszFileName)));
+        if (CDotNetLoader_LoadFromPath(self, (sbyte*)path) != 0)
+        {
+            result = CDotNetLoader_GetAssembly(self, CDotNetLoader_GetCount(self) - 1);
+        }
+        System.Runtime.InteropServices.Marshal.FreeHGlobal(path);
         return result;
     }
     public static void

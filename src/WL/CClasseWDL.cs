@@ -46,9 +46,9 @@ namespace WL
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		public static bool bInitDone()
+		public unsafe static bool bInitDone()
 		{
-			bool result = default(bool);
+			bool result = Module1.gpclAccesVM->bInitialise != 0;
 			return result;
 		}
 
@@ -78,6 +78,27 @@ namespace WL
 			}
 		}
 
+		/// <summary>
+		/// Starts the runtime on the library psWDL; a relative path is taken from the
+		/// application's folder. 0 on failure, with the runtime's error text.
+		/// </summary>
+		public static int nInitWDL(string psVM, string psWDL, int nFlags, int nLanguage)
+		{
+			return nRunWDL(psVM, psWDL, nFlags, nLanguage, null);
+		}
+
+		/// <summary>
+		/// The same start, with the project file psWDP.
+		/// </summary>
+		public unsafe static int nRunWDL(string psVM, string psWDL, int nFlags, int nLanguage, string psWDP)
+		{
+			CTString clstrPath = default(CTString);
+			_GetAssemblyPath(Assembly.GetCallingAssembly(), &clstrPath);
+			string sDossier = System.IO.Path.GetDirectoryName(Module1.abs(Module1.adw(&clstrPath)));
+			Module1.CTString_Destruct(&clstrPath);
+			return Module1.CAccesVM_Init(Module1.gpclAccesVM, psWDL, psWDP, sDossier);
+		}
+
 		public unsafe static void TermVM()
 		{
 			Module1.agw(Module1.gpclAccesVM);
@@ -98,6 +119,19 @@ namespace WL
 			checked
 			{
 				AlloueInstance(0, psClasse);
+			}
+		}
+
+		/// <summary>
+		/// Allocates an instance of the class in that context; both are kept.
+		/// </summary>
+		public unsafe void AlloueInstance(int nContext, string psClasse)
+		{
+			m_nContext = nContext;
+			m_pClassInstance = Module1.CAccesVM_AlloueInstance(Module1.gpclAccesVM, nContext, psClasse);
+			if (m_pClassInstance == 0)
+			{
+				xThrowVMError();
 			}
 		}
 
@@ -148,6 +182,44 @@ namespace WL
 		public static void SetVariableCollection(string sClasse, string sMembre)
 		{
 			SetVariableCollection(0, sClasse, sMembre);
+		}
+
+		/// <summary>
+		/// Pushes the static member onto the runtime's stack.
+		/// </summary>
+		public unsafe static void GetMembreStatique(int nContext, string sClasse, string sMembre)
+		{
+			if (Module1.CAccesVM_GetMembre(Module1.gpclAccesVM, nContext, sClasse, sMembre, false) == 0)
+			{
+				xThrowVMError();
+			}
+		}
+
+		/// <summary>
+		/// Pops the top of the runtime's stack into the static member.
+		/// </summary>
+		public unsafe static void SetMembreStatique(int nContext, string sClasse, string sMembre)
+		{
+			if (Module1.CAccesVM_SetMembre(Module1.gpclAccesVM, nContext, sClasse, sMembre, false) == 0)
+			{
+				xThrowVMError();
+			}
+		}
+
+		public unsafe static void GetVariableCollection(int nContext, string sClasse, string sMembre)
+		{
+			if (Module1.CAccesVM_GetMembre(Module1.gpclAccesVM, nContext, sClasse, sMembre, true) == 0)
+			{
+				xThrowVMError();
+			}
+		}
+
+		public unsafe static void SetVariableCollection(int nContext, string sClasse, string sMembre)
+		{
+			if (Module1.CAccesVM_SetMembre(Module1.gpclAccesVM, nContext, sClasse, sMembre, true) == 0)
+			{
+				xThrowVMError();
+			}
 		}
 
 		private unsafe static void _GetAssemblyPath(Assembly pCallingAssembly, CTString* clstrPath)

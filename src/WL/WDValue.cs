@@ -17,6 +17,15 @@ namespace WL
         protected string m_sString;
 
         /// <summary>
+        /// A new native value holding the empty value of this wrapper's type.
+        /// </summary>
+        protected unsafe WDValue()
+        {
+            m_pclAny = (CAny*)Module1.@new(sizeof(CAny));
+            this._OnSetValeur();
+        }
+
+        /// <summary>
         /// Common tail of every setValeur overload: drops the cached string, then asks the engine
         /// to bring the native value back to this wrapper's own type.
         /// </summary>
@@ -141,6 +150,159 @@ namespace WL
             return pclCopieThis;
         }
 
+        //-----------------------------------------------------------------------------
+
+        /// <summary>
+        /// Comparison by the engine: (this Sup objet).
+        /// </summary>
+        protected unsafe bool _opSup(CAny* pclVal)
+        {
+            int bVrai = 0;
+            int nCR = 0;
+
+            nCR = Module1.nSuperieur(m_pclAny, pclVal, &bVrai);
+            if (nCR != 0)
+                Module1.asi(nCR, Module1.asj(m_pclAny), Module1.asj(pclVal));
+
+            return (bVrai != 0);
+        }
+
+        //-----------------------------------------------------------------------------
+
+        /// <summary>
+        /// Comparison by the engine: (this SupEgal objet).
+        /// </summary>
+        protected unsafe bool _opSupEgal(CAny* pclVal)
+        {
+            int bVrai = 0;
+            int nCR = 0;
+
+            nCR = Module1.nSuperieurEgal(m_pclAny, pclVal, &bVrai);
+            if (nCR != 0)
+                Module1.asi(nCR, Module1.asj(m_pclAny), Module1.asj(pclVal));
+
+            return (bVrai != 0);
+        }
+
+        //-----------------------------------------------------------------------------
+
+        /// <summary>
+        /// Comparison by the engine: (this Inf objet).
+        /// </summary>
+        protected unsafe bool _opInf(CAny* pclVal)
+        {
+            int bVrai = 0;
+            int nCR = 0;
+
+            nCR = Module1.nInferieur(m_pclAny, pclVal, &bVrai);
+            if (nCR != 0)
+                Module1.asi(nCR, Module1.asj(m_pclAny), Module1.asj(pclVal));
+
+            return (bVrai != 0);
+        }
+
+        //-----------------------------------------------------------------------------
+
+        /// <summary>
+        /// Comparison by the engine: (this InfEgal objet).
+        /// </summary>
+        protected unsafe bool _opInfEgal(CAny* pclVal)
+        {
+            int bVrai = 0;
+            int nCR = 0;
+
+            nCR = Module1.nInferieurEgal(m_pclAny, pclVal, &bVrai);
+            if (nCR != 0)
+                Module1.asi(nCR, Module1.asj(m_pclAny), Module1.asj(pclVal));
+
+            return (bVrai != 0);
+        }
+
+        //-----------------------------------------------------------------------------
+
+        /// <summary>
+        /// Comparison by the engine: (this Egal objet).
+        /// </summary>
+        protected unsafe bool _opEgal(CAny* pclVal)
+        {
+            int bVrai = 0;
+            int nCR = 0;
+
+            nCR = Module1.nEgal(m_pclAny, pclVal, &bVrai);
+            if (nCR != 0)
+                Module1.asi(nCR, Module1.asj(m_pclAny), Module1.asj(pclVal));
+
+            return (bVrai != 0);
+        }
+
+        //-----------------------------------------------------------------------------
+
+        /// <summary>
+        /// Comparison by the engine: (this Diff objet).
+        /// </summary>
+        protected unsafe bool _opDiff(CAny* pclVal)
+        {
+            int bVrai = 0;
+            int nCR = 0;
+
+            nCR = Module1.nDifferent(m_pclAny, pclVal, &bVrai);
+            if (nCR != 0)
+                Module1.asi(nCR, Module1.asj(m_pclAny), Module1.asj(pclVal));
+
+            return (bVrai != 0);
+        }
+
+        //-----------------------------------------------------------------------------
+
+        /// <summary>
+        /// Comparison by the engine: (this CommencePar objet).
+        /// </summary>
+        protected unsafe bool _opCommencePar(CAny* pclVal)
+        {
+            int bVrai = 0;
+            int nCR = 0;
+
+            nCR = Module1.nCommencePar(m_pclAny, pclVal, &bVrai);
+            if (nCR != 0)
+                Module1.asi(nCR, Module1.asj(m_pclAny), Module1.asj(pclVal));
+
+            return (bVrai != 0);
+        }
+
+        //-----------------------------------------------------------------------------
+
+        /// <summary>
+        /// Comparison by the engine: (this EgalSouple objet).
+        /// </summary>
+        protected unsafe bool _opEgalSouple(CAny* pclVal)
+        {
+            int bVrai = 0;
+            int nCR = 0;
+
+            nCR = Module1.nEgalSouple(m_pclAny, pclVal, &bVrai);
+            if (nCR != 0)
+                Module1.asi(nCR, Module1.asj(m_pclAny), Module1.asj(pclVal));
+
+            return (bVrai != 0);
+        }
+
+        //-----------------------------------------------------------------------------
+
+        /// <summary>
+        /// Comparison by the engine: (this EgalTresSouple objet).
+        /// </summary>
+        protected unsafe bool _opEgalTresSouple(CAny* pclVal)
+        {
+            int bVrai = 0;
+            int nCR = 0;
+
+            nCR = Module1.nEgalTresSouple(m_pclAny, pclVal, &bVrai);
+            if (nCR != 0)
+                Module1.asi(nCR, Module1.asj(m_pclAny), Module1.asj(pclVal));
+
+            return (bVrai != 0);
+        }
+
         /// <summary>
         /// Exposes the native pointer so another wrapper can use this value as an operand; the
         /// pointer stays owned by this object.
@@ -195,6 +357,39 @@ namespace WL
         {
             Module1.aso(m_pclAny, pszChaine);
             this._OnSetValeur();
+        }
+
+        public override unsafe void setValeur(string sChaine)
+        {
+            IntPtr pszChaine = Marshal.StringToHGlobalAnsi(sChaine);
+            this.setValeur((sbyte*)pszChaine);
+            Marshal.FreeHGlobal(pszChaine);
+        }
+
+        /// <summary>
+        /// The text form is cached in m_sString until the next assignment.
+        /// </summary>
+        public override unsafe string getString()
+        {
+            if (m_sString == null)
+                m_sString = Module1.abs(Module1.pszGetChaine(m_pclAny));
+            return m_sString;
+        }
+
+        public override unsafe int getInt()
+        {
+            return Module1.nGetEntier(m_pclAny);
+        }
+
+        public override unsafe double getDouble()
+        {
+            return Module1.dGetReel(m_pclAny);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override unsafe bool getBoolean()
+        {
+            return (Module1.bGetBooleen(m_pclAny) != 0);
         }
 
         public override unsafe void setValeur(double dDouble)
