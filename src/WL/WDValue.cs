@@ -337,16 +337,15 @@ namespace WL
             switch (eGetTypeWL())
             {
                 case (int)EWType.typFichiers.typDate:
-                    // The leading % lets a one-letter pattern be read as a custom format; between
-                    // the letters it adds nothing, so the fields are written with no separators.
-                    sString = stDateTime.ToString("%yyyy%MM%dd");
+                    // The fields are written with no separators.
+                    sString = stDateTime.ToString("yyyyMMdd");
                     break;
                 case (int)EWType.typFichiers.typHeure:
                     // A time keeps only hours and minutes; seconds and milliseconds are dropped.
-                    sString = stDateTime.ToString("HH%mm");
+                    sString = stDateTime.ToString("HHmm");
                     break;
                 default:
-                    sString = stDateTime.ToString("%yyyy%MM%dd%HH%mm%ss%fff");
+                    sString = stDateTime.ToString("yyyyMMddHHmmssfff");
                     break;
             }
 
