@@ -602,7 +602,7 @@ unsafe partial class Module1
     {
         for (int index = 0; index < aeo((global::CTableauDeBuffer*)((nint)self + 4)); index = index + 1)
         {
-            global::CDotNetFinder.CAssemblyInfo* info = *AssemblyInfoArray_GetAt((global::v*)((nint)self + 4), index);
+            global::CDotNetFinder.CAssemblyInfo* info = (global::CDotNetFinder.CAssemblyInfo*)*(int*)AssemblyInfoArray_GetAt((global::v*)((nint)self + 4), index);
             void* deleted;
             if (info != null)
             {
@@ -915,7 +915,7 @@ unsafe partial class Module1
         global::CDotNetFinder* self,
         int nIndex)
     {
-        sbyte* name = CAssemblyInfo_GetName(*AssemblyInfoArray_GetAt((global::v*)((nint)self + 4), nIndex));
+        sbyte* name = CAssemblyInfo_GetName((global::CDotNetFinder.CAssemblyInfo*)*(int*)AssemblyInfoArray_GetAt((global::v*)((nint)self + 4), nIndex));
         return name;
     }
     public static sbyte*
@@ -923,7 +923,7 @@ unsafe partial class Module1
         global::CDotNetFinder* self,
         int nIndex)
     {
-        sbyte* path = CAssemblyInfo_GetPath(*AssemblyInfoArray_GetAt((global::v*)((nint)self + 4), nIndex));
+        sbyte* path = CAssemblyInfo_GetPath((global::CDotNetFinder.CAssemblyInfo*)*(int*)AssemblyInfoArray_GetAt((global::v*)((nint)self + 4), nIndex));
         return path;
     }
     public static int
@@ -932,7 +932,7 @@ unsafe partial class Module1
         int nIndex,
         int nVer)
     {
-        int version = CAssemblyInfo_GetVersion(*AssemblyInfoArray_GetAt((global::v*)((nint)self + 4), nIndex), nVer);
+        int version = CAssemblyInfo_GetVersion((global::CDotNetFinder.CAssemblyInfo*)*(int*)AssemblyInfoArray_GetAt((global::v*)((nint)self + 4), nIndex), nVer);
         return version;
     }
     public static void
@@ -953,7 +953,7 @@ unsafe partial class Module1
         global::CDotNetLoader* self,
         int nIndex)
     {
-        global::IDotNetAssembly* assembly = (global::IDotNetAssembly*)*AssemblyArray_GetAt((global::aj*)((nint)self + 4), nIndex);
+        global::IDotNetAssembly* assembly = (global::IDotNetAssembly*)*(int*)AssemblyArray_GetAt((global::aj*)((nint)self + 4), nIndex);
         return assembly;
     }
     public static void
