@@ -241,6 +241,9 @@ unsafe internal partial class Module1
         case 26:
             natural = abq((CDateTime*)value);
             break;
+        case 15:
+            natural = new IntPtr(value->nValue);
+            break;
         case 27:
             natural = TimeSpan.FromMilliseconds(value->nValue);
             break;
@@ -273,12 +276,16 @@ unsafe internal partial class Module1
             *(long*)pPayload = (bool)value ? 1 : 0;
             break;
         case 10:
+        case 11:
             *(double*)pPayload = Convert.ToDouble(value);
             break;
         case 13:
             return abm(pPayload, (decimal)value, (IVMExterne*)piVM);
         case 16:
             abr((CTString*)pPayload, value.ToString());
+            break;
+        case 15:
+            *(long*)pPayload = ((IntPtr)value).ToInt64();
             break;
         case 17:
             *(long*)pPayload = (char)value;

@@ -124,6 +124,21 @@ public unsafe class DotNetUseTests
 	}
 
 	[Fact]
+	public void ValuesGoToTheStackAndBack()
+	{
+		object[] tabValeurs = { true, (byte)2, 3L, 1.5f, 2.5, 4.75m, "texte", 'c', new DateTime(2020, 1, 2, 3, 4, 5, 6), TimeSpan.FromSeconds(90), new IntPtr(12), new Echantillon() };
+		foreach (object pclValeur in tabValeurs)
+		{
+			Natif.Objet(pclPile, pclValeur);
+			Assert.Equal(pclValeur, Module1.aal(pclPile, pclValeur.GetType(), pstOperation));
+		}
+		Assert.Equal(0, Module1.abz(null, 0, 0, pclPile, &pclPile->clData));
+		Module1.aso(&pclPile[0].stValeur, Natif.Texte("12"));
+		Assert.Equal(12, Module1.aal(pclPile, typeof(int), pstOperation));
+		Assert.Equal((short)12, Module1.aal(pclPile, typeof(short).MakeByRefType(), pstOperation));
+	}
+
+	[Fact]
 	public void ArgumentsConvertOrTheWholeArrayIsNull()
 	{
 		ParameterInfo[] tabParametres = typeof(Echantillon).GetConstructor(new[] { typeof(int), typeof(string) }).GetParameters();
