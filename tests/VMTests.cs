@@ -109,6 +109,8 @@ public unsafe class VMTests
 		Assert.Equal(1, nRecus);
 		Assert.Equal(0, clProjet.AppelComposante(1, 2, null).getInt());
 		Assert.Equal(0, nRecus);
+		Assert.Equal(9, clProjet.AppelComposante(1, 2, new[] { 4, 5 }).getInt());
+		Assert.Equal(2, nRecus);
 		Assert.Equal(0, clProjet.AppelComposante(1, 2, new object[0]).getInt());
 		Assert.Equal(0, nRecus);
 

@@ -65,14 +65,12 @@ namespace WL
         unsafe protected int _EmpileParametres(Object pParam)
         {
             int nNiveaux = Module1.gpclAccesVM->nNiveaux;
-            Object[] tabParam = null;
+            Array tabParam = null;
 
             if (pParam == null)
                 tabParam = new Object[0];
-            else if (pParam.GetType().IsArray)
-                tabParam = (Object[])pParam;
             else
-                tabParam = new Object[] { pParam };
+                tabParam = (pParam as Array) ?? new Object[] { pParam };
 
             foreach (Object pclParam in tabParam)
             {
