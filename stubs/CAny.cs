@@ -390,62 +390,49 @@ unsafe internal partial class Module1
 	}
 
 	/// <summary>Numbers compare as numbers, anything else by text form; &lt;0, 0 or &gt;0.</summary>
-	private static int nCompare(CAny* p1, CAny* p2, out int nOrdre)
+	private static int nCompare(CAny* p1, CAny* p2)
 	{
-		nOrdre = 0;
-		if (bEstNombre(p1->nType) && bEstNombre(p2->nType))
-		{
-			bGetNombre(p1, out decimal m1, out double d1);
-			bGetNombre(p2, out decimal m2, out double d2);
-			nOrdre = d1.CompareTo(d2);
-		}
-		else
-		{
-			nOrdre = string.CompareOrdinal(sGetTexte(p1), sGetTexte(p2));
-		}
-		return 0;
+		if (!bEstNombre(p1->nType) || !bEstNombre(p2->nType))
+			return string.CompareOrdinal(sGetTexte(p1), sGetTexte(p2));
+		bGetNombre(p1, out decimal m1, out double d1);
+		bGetNombre(p2, out decimal m2, out double d2);
+		return d1.CompareTo(d2);
 	}
 
 	public static int nSuperieur(CAny* p1, CAny* p2, int* pbVrai)
 	{
-		int nCR = nCompare(p1, p2, out int nOrdre);
-		*pbVrai = nOrdre > 0 ? 1 : 0;
-		return nCR;
+		*pbVrai = nCompare(p1, p2) > 0 ? 1 : 0;
+		return 0;
 	}
 
 	public static int nSuperieurEgal(CAny* p1, CAny* p2, int* pbVrai)
 	{
-		int nCR = nCompare(p1, p2, out int nOrdre);
-		*pbVrai = nOrdre >= 0 ? 1 : 0;
-		return nCR;
+		*pbVrai = nCompare(p1, p2) >= 0 ? 1 : 0;
+		return 0;
 	}
 
 	public static int nInferieur(CAny* p1, CAny* p2, int* pbVrai)
 	{
-		int nCR = nCompare(p1, p2, out int nOrdre);
-		*pbVrai = nOrdre < 0 ? 1 : 0;
-		return nCR;
+		*pbVrai = nCompare(p1, p2) < 0 ? 1 : 0;
+		return 0;
 	}
 
 	public static int nInferieurEgal(CAny* p1, CAny* p2, int* pbVrai)
 	{
-		int nCR = nCompare(p1, p2, out int nOrdre);
-		*pbVrai = nOrdre <= 0 ? 1 : 0;
-		return nCR;
+		*pbVrai = nCompare(p1, p2) <= 0 ? 1 : 0;
+		return 0;
 	}
 
 	public static int nEgal(CAny* p1, CAny* p2, int* pbVrai)
 	{
-		int nCR = nCompare(p1, p2, out int nOrdre);
-		*pbVrai = nOrdre == 0 ? 1 : 0;
-		return nCR;
+		*pbVrai = nCompare(p1, p2) == 0 ? 1 : 0;
+		return 0;
 	}
 
 	public static int nDifferent(CAny* p1, CAny* p2, int* pbVrai)
 	{
-		int nCR = nCompare(p1, p2, out int nOrdre);
-		*pbVrai = nOrdre != 0 ? 1 : 0;
-		return nCR;
+		*pbVrai = nCompare(p1, p2) != 0 ? 1 : 0;
+		return 0;
 	}
 
 	public static int nCommencePar(CAny* p1, CAny* p2, int* pbVrai)
