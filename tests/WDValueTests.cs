@@ -111,5 +111,10 @@ public class WDValueTests
 		Assert.Throws<Exception>(() => clValeur.setValeur("x"));
 		// The failed conversion still dropped the cached "2".
 		Assert.Equal("x", clValeur.getString());
+		// ++ and -- change the value in place and drop the cached text too.
+		clValeur.setValeur(99);
+		Assert.Equal("99", clValeur.getString());
+		Assert.Equal("100", clValeur.opInc().getString());
+		Assert.Equal("99", clValeur.opDec().getString());
 	}
 }

@@ -686,6 +686,7 @@ namespace WL
             // Increment and decrement change this object in place and return it, unlike the binary
             // operators, which return a new object.
             nCR = Module1.asz(m_pclAny);
+            m_sString = null;
             // The error is raised without operand details; both arguments are passed as zero.
             if (nCR != 0)
                 Module1.asi(nCR, 0, 0);
@@ -698,6 +699,7 @@ namespace WL
             int nCR;
 
             nCR = Module1.ata(m_pclAny);
+            m_sString = null;
             if (nCR != 0)
                 Module1.asi(nCR, 0, 0);
 
