@@ -77,12 +77,18 @@ unsafe internal partial class Module1
 	/// <summary>Stops the virtual machine.</summary>
 	public static void agw(CAccesVM* pclVM)
 	{
-		ahe(pclVM);
+		CAccesVM_TermineAppel(pclVM);
 		pclVM->bInitialise = 0;
 	}
 
-	/// <summary>Empties the call stack.</summary>
+	/// <summary>Prepares a call: its arguments are pushed on an empty call stack.</summary>
 	public static void ahe(CAccesVM* pclVM)
+	{
+		CAccesVM_TermineAppel(pclVM);
+	}
+
+	/// <summary>Ends a call: the values it left on the call stack are released.</summary>
+	public static void CAccesVM_TermineAppel(CAccesVM* pclVM)
 	{
 		while (pclVM->nNiveaux > 0)
 			AnyVide(&CAccesVM_Depile(pclVM)->stValeur);

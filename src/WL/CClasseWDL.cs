@@ -111,7 +111,7 @@ namespace WL
 
 		public unsafe static void TermineAppel()
 		{
-			Module1.ahe(Module1.gpclAccesVM);
+			Module1.CAccesVM_TermineAppel(Module1.gpclAccesVM);
 		}
 
 		public void AlloueInstance(string psClasse)
