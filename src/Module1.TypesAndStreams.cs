@@ -6,8 +6,6 @@ using System.Runtime.InteropServices;
 
 unsafe internal partial class Module1
 {
-
-
     public unsafe static System.Reflection.Module xv(ay* i) {
         // The native struct holds a GCHandle stored as a 32-bit int, so this cast assumes handles
         // fit in 32 bits.
@@ -15,8 +13,8 @@ unsafe internal partial class Module1
         return (System.Reflection.Module)handle.Target;
     }
     public unsafe static void xw(CDotNetParameter* i) {
-        CDotNetParameter* parameter = i;
-        void* result = parameter != null ? xx(parameter, 1u) : null;
+        if (i != null)
+            xx(i, 1u);
     }
     /// <summary>
     /// Bit 0 of t decides whether the native memory is also released after cleanup by xz. The
@@ -25,19 +23,16 @@ unsafe internal partial class Module1
     public unsafe static void* xx(CDotNetParameter* i, uint t) {
         xz(i);
         if ((t & 1u) != 0u)
-            delete((void*)i);
-        CDotNetParameter* parameter = i;
-        return (void*)parameter;
+            delete(i);
+        return i;
     }
     public unsafe static sbyte* ya(CDotNetParameter* i) {
         // The name is converted once and cached in clName. Later calls return the cached native
         // copy while adz reports it as set.
         if (adz(&i->clName) != 0) {
-            sbyte* text;
-
             // StringToHGlobalAnsi allocates unmanaged memory. It is freed right after cci has
             // taken its copy, so cci must copy the text and not keep the pointer.
-            text = (sbyte*)Marshal.StringToHGlobalAnsi(yh(&i->pgrHandle).Name);
+            sbyte* text = (sbyte*)Marshal.StringToHGlobalAnsi(yh(&i->pgrHandle).Name);
             cci(&i->clName, text);
             Marshal.FreeHGlobal((IntPtr)text);
         }
@@ -45,10 +40,7 @@ unsafe internal partial class Module1
     }
     public unsafe static sbyte* yb(CDotNetParameter* i) {
         if (adz(&i->clNameType) != 0) {
-            sbyte* text;
-
-            text = (sbyte*)Marshal.StringToHGlobalAnsi(((MemberInfo)yh(&i->pgrHandle)
-                                                          .ParameterType).Name);
+            sbyte* text = (sbyte*)Marshal.StringToHGlobalAnsi(yh(&i->pgrHandle).ParameterType.Name);
             cci(&i->clNameType, text);
             Marshal.FreeHGlobal((IntPtr)text);
         }
@@ -56,10 +48,7 @@ unsafe internal partial class Module1
     }
     public unsafe static sbyte* yc(CDotNetParameter* i) {
         if (adz(&i->clFullNameType) != 0) {
-            sbyte* text;
-
-            text = (sbyte*)Marshal.StringToHGlobalAnsi(yh(&i->pgrHandle)
-                                                        .ParameterType.FullName);
+            sbyte* text = (sbyte*)Marshal.StringToHGlobalAnsi(yh(&i->pgrHandle).ParameterType.FullName);
             cci(&i->clFullNameType, text);
             Marshal.FreeHGlobal((IntPtr)text);
         }
@@ -87,22 +76,18 @@ unsafe internal partial class Module1
         return (ParameterInfo)handle.Target;
     }
     public unsafe static void yi(CDotNetProperty* i) {
-        CDotNetProperty* property = i;
-        void* result = property != null ? yj(property, 1u) : null;
+        if (i != null)
+            yj(i, 1u);
     }
     public unsafe static void* yj(CDotNetProperty* i, uint t) {
         yl(i);
         if ((t & 1u) != 0u)
-            delete((void*)i);
-        CDotNetProperty* property = i;
-        return (void*)property;
+            delete(i);
+        return i;
     }
     public unsafe static sbyte* ym(CDotNetProperty* i) {
         if (adz(&i->clName) != 0) {
-            sbyte* text;
-
-            text = (sbyte*)Marshal.StringToHGlobalAnsi(((MemberInfo)yy(&i->pgrHandle))
-                                                          .Name);
+            sbyte* text = (sbyte*)Marshal.StringToHGlobalAnsi(yy(&i->pgrHandle).Name);
             cci(&i->clName, text);
             Marshal.FreeHGlobal((IntPtr)text);
         }
@@ -110,10 +95,7 @@ unsafe internal partial class Module1
     }
     public unsafe static sbyte* yn(CDotNetProperty* i) {
         if (adz(&i->clTypeName) != 0) {
-            sbyte* text;
-
-            text = (sbyte*)Marshal
-                .StringToHGlobalAnsi(((MemberInfo)yy(&i->pgrHandle).PropertyType).Name);
+            sbyte* text = (sbyte*)Marshal.StringToHGlobalAnsi(yy(&i->pgrHandle).PropertyType.Name);
             cci(&i->clTypeName, text);
             Marshal.FreeHGlobal((IntPtr)text);
         }
@@ -121,9 +103,7 @@ unsafe internal partial class Module1
     }
     public unsafe static sbyte* yo(CDotNetProperty* i) {
         if (adz(&i->clTypeFullName) != 0) {
-            sbyte* text;
-
-            text = (sbyte*)Marshal.StringToHGlobalAnsi(yy(&i->pgrHandle).PropertyType.FullName);
+            sbyte* text = (sbyte*)Marshal.StringToHGlobalAnsi(yy(&i->pgrHandle).PropertyType.FullName);
             cci(&i->clTypeFullName, text);
             Marshal.FreeHGlobal((IntPtr)text);
         }
@@ -157,33 +137,30 @@ unsafe internal partial class Module1
         return (PropertyInfo)handle.Target;
     }
     public unsafe static void yz(CDotNetType* i) {
-        CDotNetType* type = i;
-        void* result = type != null ? za(type, 1u) : null;
+        if (i != null)
+            za(i, 1u);
     }
     public unsafe static void* za(CDotNetType* i, uint t) {
         zc(i);
         if ((t & 1u) != 0u)
-            delete((void*)i);
-        CDotNetType* type = i;
-        return (void*)type;
+            delete(i);
+        return i;
     }
     public unsafe static Type zd(sbyte* pszTypeName, CXError* pclError) {
         Type type = null;
-        Exception error = null;
-        type = null;
         // throwOnError is true, so an unknown name raises an exception. That exception is reported
         // through pclError, and null is returned.
         try {
             type = Type.GetType(new String(pszTypeName), true);
         }
         catch (Exception ex) {
-            error = ex; abk(pclError, error, 0); return null;
+            abk(pclError, ex, 0); return null;
         }
         return type;
     }
     public unsafe static sbyte* ze(CDotNetType* i) {
         if (adz(&i->clName) != 0)
-            abr(&i->clName, ((MemberInfo)aan(&i->pgrHandle)).Name);
+            abr(&i->clName, aan(&i->pgrHandle).Name);
         return adw(&i->clName);
     }
     public unsafe static sbyte* zf(CDotNetType* i) {
@@ -205,84 +182,58 @@ unsafe internal partial class Module1
     public unsafe static int zh(CDotNetType* i) {
         // Counts include static, instance, public and non-public members. Callers must index
         // fields with the same flags, as zy and aac do, or the indexes will not line up.
-        int count = (aan(&i->pgrHandle)
-                  .GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)).Length;
-        return count;
+        return aan(&i->pgrHandle).GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Length;
     }
     public unsafe static int zj(CDotNetType* i) {
-        int count = (aan(&i->pgrHandle)
-                  .GetProperties(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)).Length;
-        return count;
+        return aan(&i->pgrHandle).GetProperties(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Length;
     }
     public unsafe static int zl(CDotNetType* i) {
-        MethodInfo[] methods = null;
-        methods = zg(i);
-        int count = (methods).Length;
-        return count;
+        return zg(i).Length;
     }
     public unsafe static int zn(CDotNetType* i) {
-        int count = (aan(&i->pgrHandle)
-                  .GetConstructors(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)).Length;
-        return count;
+        return aan(&i->pgrHandle).GetConstructors(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Length;
     }
     public unsafe static int zp(CDotNetType* i) {
         bool isPublic = aan(&i->pgrHandle).IsPublic;
         return isPublic ? 1 : 0;
     }
     public unsafe static int zq(CDotNetType* i) {
-        int count = (aan(&i->pgrHandle).GetNestedTypes()).Length;
-        return count;
+        return aan(&i->pgrHandle).GetNestedTypes().Length;
     }
     public unsafe static int zt(CDotNetType* i, int nNumeroMethode, CSLevel* pclPile, int nNbParamPile, int bValeurRetour, STOperationDotNet* pstOperation) { return zs(i, null, nNumeroMethode, pclPile, nNbParamPile, bValeurRetour, pstOperation); }
     public unsafe static MethodInfo zu(CDotNetType* i, Object gcrObj, STMethodeDotNet* pstMethode, STOperationDotNet* pstOperation) {
-        MethodInfo method = null;
-        method = zv(i, gcrObj, pstMethode, pstOperation);
+        MethodInfo method = zv(i, gcrObj, pstMethode, pstOperation);
         if (method != null)
             return method;
         return zw(i, gcrObj, pstMethode, pstOperation);
     }
     public unsafe static Object zx(CDotNetType* i, int nNumeroConstructeur, CSLevel* pclPile, int nNbParamPile, STOperationDotNet* pstOperation) {
-        ConstructorInfo constructor = null;
-        Object[] arguments = null;
-        ParameterInfo[] parameters = null;
-        Object created = null;
         Object result = null;
-        ConstructorInfo[] pgrTabConstructeur = null;
-        constructor = null;
-        parameters = null;
-        arguments = null;
-        created = null;
-        pgrTabConstructeur = aan(&i->pgrHandle).GetConstructors(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        ConstructorInfo[] pgrTabConstructeur = aan(&i->pgrHandle).GetConstructors(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         // No bounds check is done here. An out-of-range index throws IndexOutOfRangeException.
-        constructor = pgrTabConstructeur[nNumeroConstructeur];
+        ConstructorInfo constructor = pgrTabConstructeur[nNumeroConstructeur];
         // Private constructors are refused and give null, even though GetConstructors included
         // them in the indexing.
         if (!constructor.IsConstructor || constructor.IsPrivate)
             result = null;
         else {
-            parameters = constructor.GetParameters();
-            arguments = aai(pclPile, nNbParamPile, parameters, pstOperation);
+            ParameterInfo[] parameters = constructor.GetParameters();
+            Object[] arguments = aai(pclPile, nNbParamPile, parameters, pstOperation);
             // A null from aai means an argument could not be converted. It only counts as a
             // failure when arguments were expected.
             if (nNbParamPile > 0 && arguments == null) {
                 result = null;
             }
             else {
-                created = constructor.Invoke(arguments);
-                result = created;
+                result = constructor.Invoke(arguments);
             }
         }
         return result;
     }
 
     public unsafe static int zy(CDotNetType* i, Object gcrObj, int nNumeroMembre, CSLevel* pclPile, int nDimension, int* pnTabDimension, STOperationDotNet* pstOperation) {
-        Object value = null;
-        FieldInfo field = null;
-        Type fieldType = null;
-        value = null;
-        field = aan(&i->pgrHandle).GetFields(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)[nNumeroMembre];
-        fieldType = field.FieldType;
-        value = aal(pclPile, fieldType, pstOperation);
+        FieldInfo field = aan(&i->pgrHandle).GetFields(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)[nNumeroMembre];
+        Object value = aal(pclPile, field.FieldType, pstOperation);
         // A null conversion result is taken as failure, so this path can never set a field to
         // null.
         if (value == null)
@@ -299,11 +250,9 @@ unsafe internal partial class Module1
         return zy(i, null, nNumeroMembre, pclPile, nDimension, pnTabDimension, pstOperation);
     }
     public unsafe static int aaa(CDotNetType* i, Object gcrObj, int nNumeroMembre, CSLevel* pclPile, int nDimension, int* pnTabDimension, STOperationDotNet* pstOperation) {
-        PropertyInfo property = null;
-        Object value = null;
-        property = (aan(&i->pgrHandle).GetProperties(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))[nNumeroMembre];
+        PropertyInfo property = aan(&i->pgrHandle).GetProperties(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)[nNumeroMembre];
         // Unlike zy, a null conversion result is still written, so a property can be set to null.
-        value = aal(pclPile, property.PropertyType, pstOperation);
+        Object value = aal(pclPile, property.PropertyType, pstOperation);
         if (gcrObj == null)
             property.SetValue(null, value, null);
         else
@@ -314,17 +263,11 @@ unsafe internal partial class Module1
         return aaa(i, null, nNumeroMembre, pclPile, nDimension, pnTabDimension, pstOperation);
     }
     public unsafe static int aac(CDotNetType* i, Object gcrObj, int nNumeroMembre, CSLevel* pclPile, int nDimension, int* pnTabDimension, STOperationDotNet* pstOperation) {
-        Object value = null;
-        FieldInfo field = null;
-        FieldInfo[] fields = null;
-        field = null;
-        value = null;
-        fields = aan(&i->pgrHandle).GetFields(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-        field = fields[nNumeroMembre];
-        value = field.GetValue(gcrObj);
+        FieldInfo[] fields = aan(&i->pgrHandle).GetFields(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        Object value = fields[nNumeroMembre].GetValue(gcrObj);
         // The fields at offsets 4 and 8 of the operation, and the int at offset 20 of the level,
         // are read by raw offset. These offsets must match the native struct layouts.
-        ushort valueType = abz(value, *(int*)((byte*)pstOperation + 4), *(int*)((byte*)pstOperation + 8), (void*)pclPile, (int*)((byte*)pclPile + 20));
+        ushort valueType = abz(value, *(int*)((byte*)pstOperation + 4), *(int*)((byte*)pstOperation + 8), pclPile, (int*)((byte*)pclPile + 20));
         agf(&pclPile->stTypeValeur, valueType);
         return 1;
     }
@@ -332,15 +275,9 @@ unsafe internal partial class Module1
         return aac(i, null, nNumeroMembre, pclPile, nDimension, pnTabDimension, pstOperation);
     }
     public unsafe static int aae(CDotNetType* i, Object gcrObj, int nNumeroMembre, CSLevel* pclPile, int nDimension, int* pnTabDimension, STOperationDotNet* pstOperation) {
-        Object value = null;
-        PropertyInfo property = null;
-        PropertyInfo[] properties = null;
-        property = null;
-        value = null;
-        properties = aan(&i->pgrHandle).GetProperties(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-        property = properties[nNumeroMembre];
-        value = property.GetValue(gcrObj, null);
-        ushort valueType = abz(value, *(int*)((byte*)pstOperation + 4), *(int*)((byte*)pstOperation + 8), (void*)pclPile, (int*)((byte*)pclPile + 20));
+        PropertyInfo[] properties = aan(&i->pgrHandle).GetProperties(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        Object value = properties[nNumeroMembre].GetValue(gcrObj, null);
+        ushort valueType = abz(value, *(int*)((byte*)pstOperation + 4), *(int*)((byte*)pstOperation + 8), pclPile, (int*)((byte*)pclPile + 20));
         agf(&pclPile->stTypeValeur, valueType);
         return 1;
     }
@@ -351,11 +288,6 @@ unsafe internal partial class Module1
         Object value = null;
         FieldInfo field = null;
         PropertyInfo property = null;
-        field = null;
-        value = null;
-        property = null;
-        Exception ex1 = null;
-        Exception ex2 = null;
         try {
             field = aan(&i->pgrHandle).GetField(new String(pszNomMembre), BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         }
@@ -363,13 +295,12 @@ unsafe internal partial class Module1
             // Retries case-insensitively only if the exact lookup threw, for example on an
             // ambiguous match. A lookup that simply finds nothing returns null and goes on to
             // properties without a case-insensitive retry.
-            ex1 = exception; field = aan(&i->pgrHandle).GetField(new String(pszNomMembre), BindingFlags.IgnoreCase | BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            field = aan(&i->pgrHandle).GetField(new String(pszNomMembre), BindingFlags.IgnoreCase | BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         }
         if (field != null) {
             value = aal(pclPile, field.FieldType, pstOperation);
             if (gcrObj == null)
                 field.SetValue(null, value);
-
             else
                 field.SetValue(gcrObj, value);
         }
@@ -380,13 +311,12 @@ unsafe internal partial class Module1
                 property = aan(&i->pgrHandle).GetProperty(new String(pszNomMembre), BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             }
             catch (Exception exception) {
-                ex2 = exception; property = aan(&i->pgrHandle).GetProperty(new String(pszNomMembre), BindingFlags.IgnoreCase | BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                property = aan(&i->pgrHandle).GetProperty(new String(pszNomMembre), BindingFlags.IgnoreCase | BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             }
             if (property != null) {
                 value = aal(pclPile, property.PropertyType, pstOperation);
                 if (gcrObj == null)
                     property.SetValue(null, value, null);
-
                 else
                     property.SetValue(gcrObj, value, null);
             }
@@ -396,18 +326,12 @@ unsafe internal partial class Module1
         return 1;
     }
     public unsafe static Object[] aai(CSLevel* pclPile, int nNbVar, ParameterInfo[] gcTabTypes, STOperationDotNet* pstOperation) {
-        int index = 0, index2 = 0;
-        Object[] values = null;
-        Object typedValue = null;
-        Object untypedValue = null;
-        untypedValue = null;
         // Arguments sit below pclPile on the native stack. Index 0 is the deepest, at pclPile -
         // nNbVar, so the last argument is at pclPile - 1.
-        values = new Object[nNbVar];
+        Object[] values = new Object[nNbVar];
         if (gcTabTypes != null) {
-            for (index = 0; index < nNbVar; index = index + 1) {
-                typedValue = aaj(pclPile - (nNbVar - index), gcTabTypes[index]
-                             .ParameterType, pstOperation);
+            for (int index = 0; index < nNbVar; index++) {
+                Object typedValue = aaj(pclPile - (nNbVar - index), gcTabTypes[index].ParameterType, pstOperation);
                 // A single conversion failure makes the whole array null. Callers treat that as
                 // "arguments not convertible".
                 if (typedValue == null)
@@ -416,11 +340,11 @@ unsafe internal partial class Module1
             }
         }
         else {
-            for (index2 = 0; index2 < nNbVar; index2 = index2 + 1) {
-                untypedValue = aaj(pclPile - (nNbVar - index2), null, pstOperation);
+            for (int index = 0; index < nNbVar; index++) {
+                Object untypedValue = aaj(pclPile - (nNbVar - index), null, pstOperation);
                 if (untypedValue == null)
                     return null;
-                values[index2] = untypedValue;
+                values[index] = untypedValue;
             }
         }
         return values;
@@ -430,7 +354,6 @@ unsafe internal partial class Module1
         // types are converted through aal.
         if (agg(pclPile) != 0xFE00)
             return aal(pclPile, pgcTypeVoulu, pstOperation);
-
         else
             return aak(pclPile->clData, pgcTypeVoulu, pstOperation);
     }
@@ -470,35 +393,30 @@ unsafe internal partial class Module1
     public unsafe static sbyte* aas(CDotNetStream* i) {
         return adw(&i->clName);
     }
-    public unsafe static void aat(CDotNetStream* i) { } public unsafe static int aau(CDotNetStream* i) { int result; result = int.MinValue; return result; }
+    public unsafe static void aat(CDotNetStream* i) { } public unsafe static int aau(CDotNetStream* i) { return int.MinValue; }
     public unsafe static int aay(CDotNetStream* i, void* pBuffer, uint dwSize, uint* pdwRead) {
-        byte[] buffer;
-        Int32 read;
         // Reads through a temporary managed buffer because Stream.Read needs a byte[]. pBuffer
         // must hold at least dwSize bytes, and only the bytes actually read are copied.
-        buffer = new byte[(int)dwSize];
-        buffer.Initialize();
-        read = abh(&i->pgrHandle).Read(buffer, 0, (int)dwSize);
+        byte[] buffer = new byte[(int)dwSize];
+        int read = abh(&i->pgrHandle).Read(buffer, 0, (int)dwSize);
         // pdwRead is optional. A short read, including 0 at end of stream, is still reported as
         // success 1.
         if (pdwRead != null)
             *(int*)pdwRead = read;
-        IntPtr destination;
-        destination = new IntPtr(pBuffer);
-        Marshal.Copy(buffer, 0, destination, read);
+        Marshal.Copy(buffer, 0, new IntPtr(pBuffer), read);
         return 1;
     }
     public unsafe static int aaz(CDotNetStream* i, long oOffset, int eMethod) {
-        SeekOrigin origin; origin = abd(eMethod); abh(&i->pgrHandle).Seek(oOffset, origin); int result; result = 1; return result;
+        abh(&i->pgrHandle).Seek(oOffset, abd(eMethod)); return 1;
     }
-    public unsafe static long aba(CDotNetStream* i) { long result; result = abh(&i->pgrHandle).Position; return result; }
-    public unsafe static long abb(CDotNetStream* i) { long result; result = abh(&i->pgrHandle).Length; return result; }
-    public unsafe static long abc(CDotNetStream* i) { long result; result = abh(&i->pgrHandle).Length; return result; }
+    public unsafe static long aba(CDotNetStream* i) { return abh(&i->pgrHandle).Position; }
+    public unsafe static long abb(CDotNetStream* i) { return abh(&i->pgrHandle).Length; }
+    public unsafe static long abc(CDotNetStream* i) { return abh(&i->pgrHandle).Length; }
     /// <summary>
     /// Maps 0, 1 and 2 to Begin, Current and End. Any other value falls back to Begin.
     /// </summary>
     public static System.IO.SeekOrigin abd(int eMethod) {
-        switch ((eMethod)) {
+        switch (eMethod) {
         case 0: return SeekOrigin.Begin;
         case 1: return SeekOrigin.Current;
         case 2: return SeekOrigin.End;
@@ -525,11 +443,9 @@ unsafe internal partial class Module1
         return (System.IO.Stream)handle.Target;
     }
     public unsafe static void abj(sbyte* pszErrorMsg) {
-        String message;
-        message = abs(pszErrorMsg);
         // Turns a native error message into a managed exception, so the caller on the managed side
         // sees the failure as an exception.
-        throw new Exception(message);
+        throw new Exception(abs(pszErrorMsg));
     }
     /// <summary>
     /// Raises the runtime error number nErreur as a managed exception.
@@ -541,7 +457,7 @@ unsafe internal partial class Module1
         // The IDecimal pointer is stored as a 32-bit int in pVal. The return value 13 is the
         // native type code for this result.
         IDecimal* value = abl(stDecimal, piVM);
-        *(int*)(pVal) = ((int)value);
+        *(int*)pVal = (int)value;
         return 13;
     }
     public unsafe static void abp(CDateTime* pclWLDateTime, ref DateTime pNetDateTime) {
@@ -557,26 +473,17 @@ unsafe internal partial class Module1
         atf((CDateTimeBase*)pclWLDateTime, pNetDateTime.Millisecond);
     }
     public unsafe static object abq(CDateTime* pclWLDateTime) {
-        DateTime date;
         // The DateTime constructor throws ArgumentOutOfRangeException if the native parts form no
         // valid date, for example month 0.
-        date = new DateTime(atn((CDateTimeBase*)pclWLDateTime), ato((CDateTimeBase*)pclWLDateTime), atp((CDateTimeBase*)pclWLDateTime), atq((CDateTimeBase*)pclWLDateTime), atr((CDateTimeBase*)pclWLDateTime), ats((CDateTimeBase*)pclWLDateTime), att((CDateTimeBase*)pclWLDateTime));
-        return date;
+        return new DateTime(atn((CDateTimeBase*)pclWLDateTime), ato((CDateTimeBase*)pclWLDateTime), atp((CDateTimeBase*)pclWLDateTime), atq((CDateTimeBase*)pclWLDateTime), atr((CDateTimeBase*)pclWLDateTime), ats((CDateTimeBase*)pclWLDateTime), att((CDateTimeBase*)pclWLDateTime));
     }
     public unsafe static void abr(CTString* clOut, string clIn) {
-        sbyte* text;
-        text = (sbyte*)Marshal.StringToHGlobalAnsi(clIn);
+        sbyte* text = (sbyte*)Marshal.StringToHGlobalAnsi(clIn);
         agd(clOut, text);
-        IntPtr pv1;
-        pv1 = (IntPtr)text;
-        Marshal.FreeHGlobal(pv1);
+        Marshal.FreeHGlobal((IntPtr)text);
     }
     public unsafe static String abs(sbyte* pszIn) {
-        String text = null;
-        IntPtr pointer;
-        pointer = new IntPtr(pszIn);
-        text = Marshal.PtrToStringAnsi(pointer);
-        return text;
+        return Marshal.PtrToStringAnsi(new IntPtr(pszIn));
     }
     /// <summary>
     /// Steps a multi-dimensional position one element, odometer style, with dimension 0 changing
@@ -585,17 +492,16 @@ unsafe internal partial class Module1
     /// (0,1) to (1,1), then all wrap back and the result is 0.
     /// </summary>
     public unsafe static int abu(int nDimNbr, int* tabDimPosWL, int[] gctabDimPosNet, int* tabDimStart, int* tabDimStop) {
-        int index;
-        Int32 advanced = 0;
-        for (index = 0; index < nDimNbr && advanced == 0; index = index + 1) {
-            gctabDimPosNet[index] = gctabDimPosNet[index] + 1;
-            *((int*)tabDimPosWL + index) = (*((int*)tabDimPosWL + index)) + 1;
+        int advanced = 0;
+        for (int index = 0; index < nDimNbr && advanced == 0; index++) {
+            gctabDimPosNet[index]++;
+            tabDimPosWL[index]++;
             // A dimension that passes its stop index resets to its start, and the native position
             // resets to 1, so the native side counts from 1 while the .NET side counts from
             // tabDimStart. The loop then carries into the next dimension.
-            if (gctabDimPosNet[index] > (*((int*)tabDimStop + index))) {
-                gctabDimPosNet[index] = (*((int*)tabDimStart + index));
-                *((int*)tabDimPosWL + index) = 1;
+            if (gctabDimPosNet[index] > tabDimStop[index]) {
+                gctabDimPosNet[index] = tabDimStart[index];
+                tabDimPosWL[index] = 1;
             }
             else {
                 // Stops the carry: only the first dimension that did not overflow advances.
