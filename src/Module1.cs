@@ -22,15 +22,9 @@ unsafe partial class Module1
     CDotNetAssembly_Delete(
         global::CDotNetAssembly* self)
     {
-        global::CDotNetAssembly* assembly = self;
-        void* deleted;
-        if (assembly != null)
+        if (self != null)
         {
-            deleted = CDotNetAssembly_DeletingDestructor(assembly, 1);
-        }
-        else
-        {
-            deleted = null;
+            CDotNetAssembly_DeletingDestructor(self, 1);
         }
     }
     public static sbyte*
@@ -53,10 +47,9 @@ unsafe partial class Module1
         rh(self);
         if ((flags & 1) != 0)
         {
-            delete((void*)self);
+            delete(self);
         }
-        global::CDotNetAssembly* assembly = self;
-        return (void*)assembly;
+        return self;
     }
     /// <summary>
     /// The full name is fetched from the assembly only while the cached string at offset 12 reports
@@ -67,14 +60,9 @@ unsafe partial class Module1
     CDotNetAssembly_GetFullName(
         global::CDotNetAssembly* self)
     {
-        string fullName;
-        System.Reflection.Assembly assembly = null;
-        fullName = null;
         if (adz((global::CTString*)((nint)self + 12)) != 0)
         {
-            assembly = AssemblyRoot_GetTarget((global::g*)((nint)self + 4));
-            fullName = assembly.FullName;
-            abr((global::CTString*)((nint)self + 12), fullName);
+            abr((global::CTString*)((nint)self + 12), AssemblyRoot_GetTarget((global::g*)((nint)self + 4)).FullName);
         }
         sbyte* result = adw((global::CTString*)((nint)self + 12));
         return result;
@@ -127,7 +115,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle handle, converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         handle = converted;
@@ -147,7 +134,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -165,7 +151,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -178,7 +163,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -210,7 +194,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle handle, converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         handle = converted;
@@ -225,7 +208,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -239,7 +221,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -252,7 +233,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -263,15 +243,9 @@ unsafe partial class Module1
     CDotNetConstructor_Delete(
         global::CDotNetConstructor* self)
     {
-        global::CDotNetConstructor* constructor = self;
-        void* deleted;
-        if (constructor != null)
+        if (self != null)
         {
-            deleted = CDotNetConstructor_DeletingDestructor(constructor, 1);
-        }
-        else
-        {
-            deleted = null;
+            CDotNetConstructor_DeletingDestructor(self, 1);
         }
     }
     public static void*
@@ -282,10 +256,9 @@ unsafe partial class Module1
         sb(self);
         if ((flags & 1) != 0)
         {
-            delete((void*)self);
+            delete(self);
         }
-        global::CDotNetConstructor* constructor = self;
-        return (void*)constructor;
+        return self;
     }
     public static int
     CDotNetConstructor_GetParameterCount(
@@ -349,7 +322,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle handle, converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         handle = converted;
@@ -364,7 +336,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -378,7 +349,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -423,15 +393,9 @@ unsafe partial class Module1
     CDotNetField_Delete(
         global::CDotNetField* self)
     {
-        global::CDotNetField* field = self;
-        void* deleted;
-        if (field != null)
+        if (self != null)
         {
-            deleted = CDotNetField_DeletingDestructor(field, 1);
-        }
-        else
-        {
-            deleted = null;
+            CDotNetField_DeletingDestructor(self, 1);
         }
     }
     public static void*
@@ -442,10 +406,9 @@ unsafe partial class Module1
         td(self);
         if ((flags & 1) != 0)
         {
-            delete((void*)self);
+            delete(self);
         }
-        global::CDotNetField* field = self;
-        return (void*)field;
+        return self;
     }
     /// <summary>
     /// Name is fetched and cached at offset 8 only while the cache reports empty. The ANSI copy is
@@ -463,7 +426,6 @@ unsafe partial class Module1
             allocated = ansi;
             text = (sbyte*)(allocated);
             cci((global::CTString*)((nint)self + 8), text);
-            freePointer = new System.IntPtr();
             freePointer = new System.IntPtr(text);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(freePointer);
         }
@@ -485,7 +447,6 @@ unsafe partial class Module1
             allocated = ansi;
             text = (sbyte*)(allocated);
             cci((global::CTString*)((nint)self + 12), text);
-            freePointer = new System.IntPtr();
             freePointer = new System.IntPtr(text);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(freePointer);
         }
@@ -508,7 +469,6 @@ unsafe partial class Module1
             allocated = ansi;
             text = (sbyte*)(allocated);
             cci((global::CTString*)((nint)self + 16), text);
-            freePointer = new System.IntPtr();
             freePointer = new System.IntPtr(text);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(freePointer);
         }
@@ -556,7 +516,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle handle, converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         handle = converted;
@@ -571,7 +530,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -585,7 +543,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -603,14 +560,9 @@ unsafe partial class Module1
         for (int index = 0; index < aeo((global::CTableauDeBuffer*)((nint)self + 4)); index = index + 1)
         {
             global::CDotNetFinder.CAssemblyInfo* info = (global::CDotNetFinder.CAssemblyInfo*)*(int*)AssemblyInfoArray_GetAt((global::v*)((nint)self + 4), index);
-            void* deleted;
             if (info != null)
             {
-                deleted = CAssemblyInfo_DeletingDestructor(info, 1);
-            }
-            else
-            {
-                deleted = null;
+                CAssemblyInfo_DeletingDestructor(info, 1);
             }
         }
         aen((global::CTableauDeBuffer*)((nint)self + 4));
@@ -623,10 +575,9 @@ unsafe partial class Module1
         tp(self);
         if ((flags & 1) != 0)
         {
-            delete((void*)self);
+            delete(self);
         }
-        global::CDotNetFinder.CAssemblyInfo* info = self;
-        return (void*)info;
+        return self;
     }
     /// <summary>
     /// Searches the manager's default directory with the third argument set to true, unlike
@@ -637,8 +588,7 @@ unsafe partial class Module1
         global::CDotNetFinder* self)
     {
         tv(self, new string(aep(gpiManager)), true);
-        int result = 1;
-        return result;
+        return 1;
     }
     /// <summary>
     /// The directory text is converted by abs before the search; the result is always 1.
@@ -648,11 +598,8 @@ unsafe partial class Module1
         global::CDotNetFinder* self,
         sbyte* pszDir)
     {
-        string directory = null;
-        directory = abs(pszDir);
-        tv(self, directory, false);
-        int result = 1;
-        return result;
+        tv(self, abs(pszDir), false);
+        return 1;
     }
     public static void
     AssemblyInfoArray_Add(
@@ -686,10 +633,9 @@ unsafe partial class Module1
         ua(self);
         if ((flags & 1) != 0)
         {
-            delete((void*)self);
+            delete(self);
         }
-        global::CDotNetInstance* instance = self;
-        return (void*)instance;
+        return self;
     }
     /// <summary>
     /// Drops the managed object by retargeting the handle to null; the handle itself stays
@@ -701,8 +647,7 @@ unsafe partial class Module1
         global::STOperationDotNet* pstOperation)
     {
         ObjectRoot_Assign((global::ah*)((nint)self + 8), null);
-        int result = 1;
-        return result;
+        return 1;
     }
     /// <summary>
     /// Same non-atomic reference count increment, here at offset 12, returning the object as its
@@ -736,7 +681,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle handle, converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         handle = converted;
@@ -751,7 +695,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -765,7 +708,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -795,8 +737,7 @@ unsafe partial class Module1
         AssemblyRoot_Assign((global::g*)((nint)assembly + 4), loaded);
         cci((global::CTString*)((nint)assembly + 16), pszFullPath);
         AssemblyArray_Add((global::aj*)((nint)self + 4), &assembly);
-        int result = 1;
-        return result;
+        return 1;
     }
     /// <summary>
     /// Loads the file of that name from the manager's default directory as LoadFromPath does and
@@ -858,7 +799,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle handle, converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         handle = converted;
@@ -872,7 +812,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -992,15 +931,9 @@ unsafe partial class Module1
     CDotNetMethod_Delete(
         global::CDotNetMethod* self)
     {
-        global::CDotNetMethod* method = self;
-        void* deleted;
-        if (method != null)
+        if (self != null)
         {
-            deleted = CDotNetMethod_DeletingDestructor(method, 1);
-        }
-        else
-        {
-            deleted = null;
+            CDotNetMethod_DeletingDestructor(self, 1);
         }
     }
     public static void*
@@ -1011,10 +944,9 @@ unsafe partial class Module1
         wm(self);
         if ((flags & 1) != 0)
         {
-            delete((void*)self);
+            delete(self);
         }
-        global::CDotNetMethod* method = self;
-        return (void*)method;
+        return self;
     }
     public static void
     CDotNetMethod_SetKey(
@@ -1041,7 +973,6 @@ unsafe partial class Module1
             allocated = ansi;
             text = (sbyte*)(allocated);
             cci((global::CTString*)((nint)self + 8), text);
-            freePointer = new System.IntPtr();
             freePointer = new System.IntPtr(text);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(freePointer);
         }
@@ -1060,7 +991,6 @@ unsafe partial class Module1
             allocated = ansi;
             text = (sbyte*)(allocated);
             cci((global::CTString*)((nint)self + 12), text);
-            freePointer = new System.IntPtr();
             freePointer = new System.IntPtr(text);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(freePointer);
         }
@@ -1083,7 +1013,6 @@ unsafe partial class Module1
             allocated = ansi;
             text = (sbyte*)(allocated);
             cci((global::CTString*)((nint)self + 16), text);
-            freePointer = new System.IntPtr();
             freePointer = new System.IntPtr(text);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(freePointer);
         }
@@ -1143,15 +1072,9 @@ unsafe partial class Module1
         int bValeurRetour,
         global::STOperationDotNet* pstOperation)
     {
-        object[] arguments;
-        System.Reflection.ParameterInfo[] parameters = null;
-        arguments = null;
-        System.Exception invokeError;
-        object returnValue;
-        System.Exception conversionError = null;
-        returnValue = null;
-        invokeError = null;
-        parameters = gcMethod.GetParameters();
+        object[] arguments = null;
+        object returnValue = null;
+        System.Reflection.ParameterInfo[] parameters = gcMethod.GetParameters();
         try
         {
             arguments = aai(pclPile, nNbParamPile, parameters, pstOperation);
@@ -1164,10 +1087,9 @@ unsafe partial class Module1
         }
         catch (System.Exception exception)
         {
-            conversionError = exception;
             // The value at offset 8 of the operation block is passed to xa as the first argument
             // for every reported error, so both catch blocks must read it the same way.
-            xa(*(int*)((nint)pstOperation + 8), conversionError, pszTypeName, pszMethodName, pszParameters);
+            xa(*(int*)((nint)pstOperation + 8), exception, pszTypeName, pszMethodName, pszParameters);
             return 0;
         }
         try
@@ -1175,12 +1097,11 @@ unsafe partial class Module1
             // gcObj is passed as the target even for static methods; Invoke ignores the target
             // when the method is static. Exceptions thrown by the called method arrive here
             // wrapped in TargetInvocationException.
-            returnValue = gcMethod.Invoke(gcObj, (arguments));
+            returnValue = gcMethod.Invoke(gcObj, arguments);
         }
         catch (System.Exception exception)
         {
-            invokeError = exception;
-            xa(*(int*)((nint)pstOperation + 8), invokeError, pszTypeName, pszMethodName, pszParameters);
+            xa(*(int*)((nint)pstOperation + 8), exception, pszTypeName, pszMethodName, pszParameters);
             return 0;
         }
         // The argument array goes to xb along with the parameters, so by-reference parameters
@@ -1207,7 +1128,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle handle, converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         handle = converted;
@@ -1222,7 +1142,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -1236,7 +1155,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -1249,7 +1167,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
@@ -1260,15 +1177,9 @@ unsafe partial class Module1
     CDotNetModule_Delete(
         global::CDotNetModule* self)
     {
-        global::CDotNetModule* module = self;
-        void* deleted;
-        if (module != null)
+        if (self != null)
         {
-            deleted = CDotNetModule_DeletingDestructor(module, 1);
-        }
-        else
-        {
-            deleted = null;
+            CDotNetModule_DeletingDestructor(self, 1);
         }
     }
     public static void*
@@ -1279,10 +1190,9 @@ unsafe partial class Module1
         xk(self);
         if ((flags & 1) != 0)
         {
-            delete((void*)self);
+            delete(self);
         }
-        global::CDotNetModule* module = self;
-        return (void*)module;
+        return self;
     }
     /// <summary>
     /// Fills the name cache at offset 8 once through abr, which takes a managed string, so no
@@ -1319,7 +1229,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle handle, converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         handle = converted;
@@ -1334,7 +1243,6 @@ unsafe partial class Module1
     {
         System.Runtime.InteropServices.GCHandle converted;
         nint pointer;
-        pointer = new System.IntPtr();
         pointer = new System.IntPtr(*(int*)root);
         converted = (System.Runtime.InteropServices.GCHandle)pointer;
         System.Runtime.InteropServices.GCHandle handle = converted;
