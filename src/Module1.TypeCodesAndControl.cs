@@ -23,12 +23,9 @@ internal partial class Module1
 	/// </summary>
 	public static unsafe Array ToNetArray(CWLCommunArray* pclWLArray, IVMExterne* piVM, CXError* pclError, Type pgcTypeElt)
 	{
-		int nDimensions;
 		int nIndex;
 		Array result;
-		int[] anLengths = null;
-		Array clArray = null;
-		nDimensions = nGetDimensionCount(pclWLArray);
+		int nDimensions = nGetDimensionCount(pclWLArray);
 		if (nDimensions == 0)
 		{
 			result = null;
@@ -37,9 +34,7 @@ internal partial class Module1
 		{
 			// The lengths are copied out of the native buffer first, so Array.CreateInstance gets
 			// a managed int[]. For example, native {3, 4} gives a 3x4 array.
-			int[] anNewLengths = new int[nDimensions];
-			anNewLengths.Initialize();
-			anLengths = anNewLengths;
+			int[] anLengths = new int[nDimensions];
 			int* ptr = pnGetDimensions(pclWLArray);
 			for (nIndex = 0; nIndex < nDimensions; nIndex++)
 			{
@@ -51,7 +46,7 @@ internal partial class Module1
 			{
 				pgcTypeElt = typeof(object);
 			}
-			clArray = Array.CreateInstance(pgcTypeElt, anLengths);
+			Array clArray = Array.CreateInstance(pgcTypeElt, anLengths);
 			// The array is created before the element copy because abv fills the instance it is
 			// given.
 			abv(clArray, pclWLArray, piVM, pclError, pgcTypeElt);
@@ -66,13 +61,7 @@ internal partial class Module1
 	/// </summary>
 	public static ushort GetWLType(object pNetObject)
 	{
-		checked
-		{
-			Type objtype = null;
-			objtype = pNetObject.GetType();
-			ushort result = abw(objtype);
-			return result;
-		}
+		return abw(pNetObject.GetType());
 	}
 
 	/// <summary>
@@ -155,8 +144,7 @@ internal partial class Module1
 	/// </summary>
 	public static DateTime ToDateTime(object pNetObject)
 	{
-		DateTime result = (DateTime)pNetObject;
-		return result;
+		return (DateTime)pNetObject;
 	}
 
 	/// <summary>
@@ -164,9 +152,7 @@ internal partial class Module1
 	/// </summary>
 	public static Array ToArray(object pNetObject)
 	{
-		Array result = null;
-		result = pNetObject as Array;
-		return result;
+		return pNetObject as Array;
 	}
 
 	/// <summary>
@@ -179,15 +165,13 @@ internal partial class Module1
 		{
 			SetTextBox((dt*)((byte*)i + 8), new TextBox());
 		}
-		Control val = (Control)GetTextBoxRef((dt*)((byte*)i + 8));
-		IntPtr handle = val.Handle;
+		IntPtr handle = GetTextBoxRef((dt*)((byte*)i + 8)).Handle;
 		return (HWND__*)handle.ToInt32();
 	}
 
 	public static unsafe void ReleaseChamp(IChampDotNet* i)
 	{
-		CWDUnknown* pIWDL = (CWDUnknown*)i;
-		acg(pIWDL);
+		acg((CWDUnknown*)i);
 	}
 
 	/// <summary>
